@@ -56,7 +56,7 @@ public class PartTests
             new Feature(new MultilineShape("MULTILINESTRING((0 0,100 0))"), "1"),
             new Feature(new MultilineShape("MULTILINESTRING((100 0,100 50,160 130))"), "2"),
             new Feature(new MultilineShape("MULTILINESTRING((100 0,200 0))"), "3"),
-            new Feature(new MultilineShape("MULTILINESTRING((0 0,0 -40))"), "5"),
+            new Feature(new LineShape(new[] { new Vertex(0, 0), new Vertex(0, -40) }), "5"),
             new Feature(new MultilineShape("MULTILINESTRING((100.5 0,300 0))"), "6"),
         });
         CustomRoutingSource routingSource = new CustomRoutingSource(roads);

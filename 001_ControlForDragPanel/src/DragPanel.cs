@@ -36,13 +36,12 @@ namespace ControlForDragPanel
             new PropertyMetadata(false, new PropertyChangedCallback(IsShowContentChangedCallBack)));
 
         /// <summary>
-        /// These fields are static, so every DragPanel shares one drag state. The constructor
-        /// resets isDrawing for all instances.
+        /// Each DragPanel keeps its own drag state. The constructor resets isDrawing.
         /// </summary>
-        private static double xOffset = 0;
-        private static double yOffset = 0;                                             
+        private double xOffset = 0;
+        private double yOffset = 0;                                             
 
-        private static bool isDrawing;
+        private bool isDrawing;
 
         public DragPanel()
         {

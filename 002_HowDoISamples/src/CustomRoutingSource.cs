@@ -96,9 +96,9 @@ namespace HowDoISamples
 
             foreach (Feature includedFeature in includedFeatureCollection)
             {
-                // Each candidate is cast to a multiline and only its first line is tested; any
-                // other shape type makes this cast throw.
-                LineShape tempLineShape = ((MultilineShape)includedFeature.GetShape()).Lines[0];
+                // Each candidate, a line or a multiline, is converted to lines and only its first
+                // line is tested.
+                LineShape tempLineShape = ConvertLineBaseShapeToLines((LineBaseShape)includedFeature.GetShape())[0];
                 // A road always touches its own ends, so it is skipped to keep it out of its own
                 // connection lists.
                 if (sourceShape.Id != includedFeature.Id)
