@@ -83,25 +83,22 @@ namespace ControlForDragPanel
             // every step after it is skipped, including the height and visibility setup.
             try
             {
-                Canvas content = GetTemplateChild("Content") as Canvas;
                 Rectangle bannar     = GetTemplateChild("Bannar") as Rectangle;
 
                 TextBlock titleContainer = GetTemplateChild("TitleContainer") as TextBlock;
                 titleContainer.MouseLeftButtonDown += new MouseButtonEventHandler( titleContainer_MouseLeftButtonDown );
                 titleContainer.MouseLeftButtonUp   += new MouseButtonEventHandler( titleContainer_MouseLeftButtonUp );
-                titleContainer.MouseMove           += new MouseEventHandler( titleContainer_MouseMove); ;
+                titleContainer.MouseMove           += new MouseEventHandler( titleContainer_MouseMove);
 
                 bannar.MouseLeftButtonDown += new MouseButtonEventHandler( bannar_MouseLeftButtonDown );
                 bannar.MouseLeftButtonUp   += new MouseButtonEventHandler( bannar_MouseLeftButtonUp );
-                bannar.MouseMove           += new MouseEventHandler( bannar_MouseMove); ;
+                bannar.MouseMove           += new MouseEventHandler( bannar_MouseMove);
 
                 (GetTemplateChild("title") as Run).Text = Title;
 
                 TextBlock autoExpand = GetTemplateChild("AutoExpand") as TextBlock;
                 autoExpand.MouseLeftButtonDown += new MouseButtonEventHandler(autoExpand_MouseLeftButtonDown);
                 
-                Rectangle groupCanvas = GetTemplateChild("GroupCanvas") as Rectangle;
-                                
                 // Both helpers read template parts, so they can only work after
                 // base.OnApplyTemplate has built the template.
                 SetContentHeight();
