@@ -84,7 +84,7 @@ namespace MapSuiteRegistrationBuilder
             return fileContent;
         }
 
-        private static void SaveToFile(string encryptedInfomation)
+        private static void SaveToFile(string encodedInformation)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Map Suite Request File(*.Request)|*.Request";
@@ -98,7 +98,7 @@ namespace MapSuiteRegistrationBuilder
                 }
                 using (StreamWriter outfile = new StreamWriter(filename, false))
                 {
-                    outfile.WriteLine(encryptedInfomation);
+                    outfile.WriteLine(encodedInformation);
                 }
                 MessageBox.Show("Now please send the request to DalreNia for Activation", "",
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
